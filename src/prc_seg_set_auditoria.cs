@@ -16,6 +16,7 @@ namespace GeneXus.Programs {
 		{
 			context = new GxContext( ) ;
 			DataStoreUtil.LoadDataStores( context);
+			dsDefault = context.GetDataStore("Default");
 			IsMain = true;
 			context.SetDefaultTheme("TemaAdminLTE");
 		}
@@ -24,6 +25,7 @@ namespace GeneXus.Programs {
 		{
 			this.context = context;
 			IsMain = false;
+			dsDefault = context.GetDataStore("Default");
 		}
 
 		public void release( )
@@ -129,11 +131,20 @@ namespace GeneXus.Programs {
 
 		void executePrivate( )
 		{
+			/* Using cursor P00022 */
+			pr_default.execute(0, new Object[] {AV27USUA_SESI, AV26SESI_ID, AV12AudIDU, AV17AudUsu, AV10AudFch, AV11AudHor, AV15AudPgm, AV13AudIP, AV14AudPar, AV8AudDes, AV9AudEmp, AV16AudSisCod});
+			pr_default.close(0);
+			dsDefault.SmartCacheProvider.SetUpdated("AUDITORIA") ;
+			if ( (pr_default.getStatus(0) == 1) )
+			{
+				AV18CodError = 1;
+			}
 			cleanup();
 		}
 
 		public override void cleanup( )
 		{
+			context.CommitDataStores("prc_seg_set_auditoria",pr_default);
 			CloseOpenCursors();
 			if ( IsMain )
 			{
@@ -148,6 +159,12 @@ namespace GeneXus.Programs {
 
 		public override void initialize( )
 		{
+			pr_default = new DataStoreProvider(context, new prc_seg_set_auditoria__default(),
+				new Object[][] {
+					new Object[] {
+					}
+				}
+			);
 			context.Gx_err = 0;
 		}
 
@@ -165,6 +182,8 @@ namespace GeneXus.Programs {
 		private string AV8AudDes ;
 		private string AV9AudEmp ;
 		private string AV16AudSisCod ;
+		private IGxDataStore dsDefault ;
+		private IDataStoreProvider pr_default ;
 	}
 
 }

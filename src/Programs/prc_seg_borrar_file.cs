@@ -148,6 +148,15 @@ namespace GeneXus.Programs
 
 	public class prc_seg_borrar_file__default : DataStoreHelperBase, IDataStoreHelper
 	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				new ForEachCursor(def[0])
+				,new UpdateCursor(def[1])
+			};
+		}
+
 		private static CursorDef[] def ;
 		private void cursorDefinitions()
 		{
@@ -161,8 +170,8 @@ namespace GeneXus.Programs
 				new Object[] {"@ArcID",SqlDbType.NVarChar,100,0}
 				} ;
 				 def = new CursorDef[] {
-					 new CursorDef("P003P2", "SELECT [ArcFch], [ArcID], [ArcNom] FROM [ACMARC10] WITH (UPDLOCK) ORDER BY [ArcID] ",true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003P2,1, GxCacheFrequency.OFF ,true,false )
-					,new CursorDef("P003P3", "DELETE FROM [ACMARC10]  WHERE [ArcID] = @ArcID", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK,prmP003P3)
+					 new CursorDef("P003P2", "SELECT ArcFch, ArcID, ArcNom FROM ACMARC10 ORDER BY ArcID FOR UPDATE",true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003P2,1, GxCacheFrequency.OFF ,true,false )
+					,new CursorDef("P003P3", "DELETE FROM ACMARC10  WHERE ArcID = @ArcID", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK,prmP003P3)
 				 };
 			}
 		}

@@ -134,6 +134,14 @@ namespace GeneXus.Programs {
 
 	public class prc_act_lista_mis_colaboradores__default : DataStoreHelperBase, IDataStoreHelper
 	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				new CallCursor(def[0])
+			};
+		}
+
 		private static CursorDef[] def;
 
 		private void cursorDefinitions( )

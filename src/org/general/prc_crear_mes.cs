@@ -271,6 +271,16 @@ namespace GeneXus.Programs
 
    public class prc_crear_mes__default : DataStoreHelperBase, IDataStoreHelper
    {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+             new ForEachCursor(def[0])
+            ,new ForEachCursor(def[1])
+            ,new UpdateCursor(def[2])
+         };
+      }
+
       private static CursorDef[] def;
 
       private void cursorDefinitions( )
@@ -298,9 +308,9 @@ namespace GeneXus.Programs
             new Object[] {"@MesOrd",SqlDbType.SmallInt,4,0}
             };
             def= new CursorDef[] {
-                new CursorDef("P003R2", "SELECT TOP 1 [MesDescC], [MesId], [MesFchIni], [MesFchFin] FROM [TBGRAF10] WHERE [MesDescC] = @AV10MesDescC ORDER BY [MesDescC] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003R2,1, GxCacheFrequency.OFF ,false,true )
-               ,new CursorDef("P003R3", "SELECT TOP 1 [MesId] FROM [TBGRAF10] ORDER BY [MesId] DESC ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003R3,1, GxCacheFrequency.OFF ,false,true )
-               ,new CursorDef("P003R4", "INSERT INTO [TBGRAF10]([MesId], [MesDesc], [MesDescC], [MesFchIni], [MesFchFin], [MesFlgCon], [MesEst], [MesUsuReg], [MesFchReg], [MesOrd]) VALUES(@MesId, @MesDesc, @MesDescC, @MesFchIni, @MesFchFin, @MesFlgCon, @MesEst, @MesUsuReg, @MesFchReg, @MesOrd)", GxErrorMask.GX_NOMASK,prmP003R4)
+                new CursorDef("P003R2", "SELECT MesDescC, MesId, MesFchIni, MesFchFin FROM TBGRAF10 WHERE MesDescC = @AV10MesDescC ORDER BY MesDescC LIMIT 1",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003R2,1, GxCacheFrequency.OFF ,false,true )
+               ,new CursorDef("P003R3", "SELECT MesId FROM TBGRAF10 ORDER BY MesId DESC LIMIT 1",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP003R3,1, GxCacheFrequency.OFF ,false,true )
+               ,new CursorDef("P003R4", "INSERT INTO TBGRAF10(MesId, MesDesc, MesDescC, MesFchIni, MesFchFin, MesFlgCon, MesEst, MesUsuReg, MesFchReg, MesOrd) VALUES(@MesId, @MesDesc, @MesDescC, @MesFchIni, @MesFchFin, @MesFlgCon, @MesEst, @MesUsuReg, @MesFchReg, @MesOrd)", GxErrorMask.GX_NOMASK,prmP003R4)
              };
          }
       }

@@ -1,0 +1,6 @@
+#!/bin/bash
+# Installs what is missing, prepares the database, builds and runs the tests.
+set -e
+cd "$(dirname "$0")/.."
+GX_DB=intranet_test bash scripts/setup.sh
+dotnet test tests/Tests.csproj
