@@ -13,4 +13,4 @@ su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname='gxuser'\"" | g
 	su postgres -c "psql -qc \"CREATE ROLE gxuser LOGIN PASSWORD 'gxpass'\""
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='$DB'\"" | grep -q 1 ||
 	su postgres -c "psql -qc \"CREATE DATABASE $DB OWNER gxuser\""
-PGPASSWORD=gxpass psql -q -h 127.0.0.1 -U gxuser -d "$DB" -v ON_ERROR_STOP=1 -f src/schema.sql
+PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=gxpass psql -q -h 127.0.0.1 -U gxuser -d "$DB" -v ON_ERROR_STOP=1 -f src/schema.sql

@@ -357,6 +357,7 @@ namespace GeneXus.Data.NTier
 		int[] position;
 		int[] status;
 		string[] dynamicStatement;
+		short[][] dynamicFlags;
 
 		public DataStoreProvider( IGxContext context, IDataStoreHelper helper, object[][] buffers )
 		{
@@ -368,6 +369,7 @@ namespace GeneXus.Data.NTier
 			position = new int[cursors.Length];
 			status = new int[cursors.Length];
 			dynamicStatement = new string[cursors.Length];
+			dynamicFlags = new short[cursors.Length][];
 		}
 
 		/* The parameter names of a statement, in the order they first appear outside its literals. */
@@ -376,9 +378,13 @@ namespace GeneXus.Data.NTier
 			return placeholder.Matches(literal.Replace(sql, "''")).Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToArray();
 		}
 
+		/* A dynamic statement: {statement, flags}; a flag of 0 marks each parameter that the statement uses, and the
+		   helper's setParameters gets the flags ahead of the parameters. */
 		public void dynParam( int cursor, object[] dynConstraints )
 		{
-			dynamicStatement[cursor] = (string)helper.getDynamicStatement(cursor, context, (object[])dynConstraints[0])[0];
+			object[] statement = helper.getDynamicStatement(cursor, context, (object[])dynConstraints[0]);
+			dynamicStatement[cursor] = (string)statement[0];
+			dynamicFlags[cursor] = (short[])statement[1];
 		}
 
 		public void execute( int cursor )
@@ -395,7 +401,10 @@ namespace GeneXus.Data.NTier
 			using ( NpgsqlCommand command = new NpgsqlCommand(sql, connection, ds.Transaction) )
 			{
 				string[] names = dynamicStatement[cursor] == null && c.Definition.ParameterNames != null ? c.Definition.ParameterNames : NamesOf(sql);
-				helper.setParameters(cursor, new FieldSetter(command, names), parms ?? new object[0]);
+				parms = parms ?? new object[0];
+				if ( dynamicFlags[cursor] != null )
+					parms = dynamicFlags[cursor].Cast<object>().Concat(parms).ToArray();
+				helper.setParameters(cursor, new FieldSetter(command, names), parms);
 				rows[cursor] = new List<object[]>();
 				position[cursor] = 0;
 				status[cursor] = 0;
@@ -461,6 +470,7 @@ namespace GeneXus.Data.NTier
 		{
 			rows[cursor] = null;
 			dynamicStatement[cursor] = null;
+			dynamicFlags[cursor] = null;
 		}
 	}
 }

@@ -61,6 +61,14 @@ namespace GeneXus.Encryption
 
 	public static class Crypto
 	{
+		static readonly string serverKey = Guid.NewGuid().ToString("N");
+
+		/* The key of this server's run. */
+		public static string GetServerKey( )
+		{
+			return serverKey;
+		}
+
 		/* AES under a key derived from the given text; the same text and key always give the same result. */
 		public static string Encrypt64( string value, string key )
 		{

@@ -24,6 +24,30 @@ namespace GeneXus.Application
 		string GetPhysicalPath( );
 		short SetCookie( string name, string value, string path, DateTime expires, string domain, int secure );
 		string GetCookie( string name );
+		/* The web part. */
+		LocalUtil localUtil { get; }
+		GeneXus.Http.GxHttpAjaxContext httpAjaxContext { get; }
+		short wbGlbDoneStart { get; set; }
+		short wjLocDisableFrm { get; set; }
+		string wjLoc { get; set; }
+		bool OutputEnabled { get; set; }
+		bool RefreshRequested { get; set; }
+		string GridRowId { get; set; }
+		Dictionary<string, string> Hiddens { get; }
+		void WriteHtmlText( string text );
+		void PushOutput( );
+		string PopOutput( );
+		void FlushBuffer( );
+		void AddJavascriptSource( string file, string query, bool a, bool b );
+		void AddStyleSheetFile( string file );
+		void DoAjaxRefresh( );
+		string GetButtonType( );
+		string GetRequestMethod( );
+		string GetTheme( );
+		void SetWrapped( bool wrapped );
+		bool isSpaRequest( );
+		string cgiGet( string name );
+		string HttpRequestQuery( );
 	}
 
 	public interface IGxSession
@@ -77,6 +101,101 @@ namespace GeneXus.Application
 			httpContext = HttpContext.Current;
 			session.httpContext = httpContext;
 			GX_msglist = new msglist();
+			localUtil = new LocalUtil();
+			httpAjaxContext = new GeneXus.Http.GxHttpAjaxContext(this);
+			OutputEnabled = true;
+			GridRowId = "";
+			Hiddens = new Dictionary<string, string>();
+		}
+
+		public LocalUtil localUtil { get; private set; }
+		public GeneXus.Http.GxHttpAjaxContext httpAjaxContext { get; private set; }
+		public short wbGlbDoneStart { get; set; }
+		public short wjLocDisableFrm { get; set; }
+		/* Where the browser goes when the request ends. */
+		public string wjLoc { get; set; }
+		public bool OutputEnabled { get; set; }
+		/* Set by DoAjaxRefresh: the panel runs its Refresh again before it draws. */
+		public bool RefreshRequested { get; set; }
+		/* The grid row being drawn, that its clickable labels post. */
+		public string GridRowId { get; set; }
+		public Dictionary<string, string> Hiddens { get; private set; }
+		/* What was written without a request. */
+		public System.Text.StringBuilder Output = new System.Text.StringBuilder();
+
+		Stack<System.Text.StringBuilder> captures = new Stack<System.Text.StringBuilder>();
+
+		/* What is written until PopOutput is kept apart: a grid cell drawn with the page's own controls. */
+		public void PushOutput( )
+		{
+			captures.Push(new System.Text.StringBuilder());
+		}
+
+		public string PopOutput( )
+		{
+			return captures.Pop().ToString();
+		}
+
+		public void WriteHtmlText( string text )
+		{
+			if ( ! OutputEnabled )
+				return;
+			if ( captures.Count > 0 )
+				captures.Peek().Append(text);
+			else if ( httpContext != null )
+				httpContext.Response.Write(text);
+			else
+				Output.Append(text);
+		}
+
+		/* A page that sends the browser elsewhere sends nothing of its own. */
+		public void FlushBuffer( )
+		{
+			if ( httpContext != null && string.IsNullOrEmpty(wjLoc) )
+				httpContext.Response.Flush();
+		}
+
+		/* No GeneXus script or theme files exist here: pages are plain HTML. */
+		public void AddJavascriptSource( string file, string query, bool a, bool b )
+		{
+		}
+
+		public void AddStyleSheetFile( string file )
+		{
+		}
+
+		public void DoAjaxRefresh( )
+		{
+			RefreshRequested = true;
+		}
+
+		public string GetButtonType( )
+		{
+			return "submit";
+		}
+
+		public string GetRequestMethod( )
+		{
+			return httpContext == null ? "GET" : httpContext.Request.HttpMethod;
+		}
+
+		public void SetWrapped( bool wrapped )
+		{
+		}
+
+		public bool isSpaRequest( )
+		{
+			return false;
+		}
+
+		public string cgiGet( string name )
+		{
+			return httpContext == null ? "" : httpContext.Request.Form[name] ?? "";
+		}
+
+		public string HttpRequestQuery( )
+		{
+			return httpContext == null ? "" : httpContext.Request.Url.Query.TrimStart('?');
 		}
 
 		public short Gx_err { get; set; }

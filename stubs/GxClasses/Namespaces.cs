@@ -14,9 +14,45 @@ namespace GeneXus.Web.Security
 	}
 }
 
-namespace GeneXus.Http
+
+namespace GeneXus.Configuration
 {
-	public static class GxHttpNamespace
+	public static class GxConfigurationNamespace
+	{
+	}
+}
+
+namespace GeneXus.Resources
+{
+	public static class GxResourcesNamespace
+	{
+	}
+}
+
+namespace GeneXus.Html
+{
+	public static class GxHtmlNamespace
+	{
+	}
+}
+
+namespace GeneXus.Http.Client
+{
+	public static class GxHttpClientNamespace
+	{
+	}
+}
+
+namespace GeneXus.XML
+{
+	public static class GxXmlNamespace
+	{
+	}
+}
+
+namespace GeneXus.Search
+{
+	public static class GxSearchNamespace
 	{
 	}
 }

@@ -153,6 +153,18 @@ namespace GeneXus.Utils
 			return d.Year;
 		}
 
+		/* A date as a URL parameter, yyyyMMdd; ParseDateParm reads it back. */
+		public static string FormatDateParm( DateTime d )
+		{
+			return d == DateTime.MinValue ? "" : d.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+		}
+
+		public static DateTime ParseDateParm( string s )
+		{
+			DateTime d;
+			return DateTime.TryParseExact(s ?? "", "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.MinValue;
+		}
+
 		public static DateTime DateEndOfMonth( DateTime d )
 		{
 			return new DateTime(d.Year, d.Month, DateTime.DaysInMonth(d.Year, d.Month));

@@ -127,13 +127,24 @@ namespace GeneXus.Programs {
 								   IFieldSetter stmt ,
 								   Object[] parms )
 		{
+			short sIdx;
 			switch ( cursor )
 			{
 					case 0 :
-						stmt.SetParameter(1, (long)parms[0]);
+						sIdx = 0;
+						if ( (short)parms[0] == 0 )
+						{
+							sIdx = (short)(sIdx+1);
+							stmt.SetParameter(sIdx, (long)parms[1]);
+						}
 						return;
 					case 1 :
-						stmt.SetParameter(1, (long)parms[0]);
+						sIdx = 0;
+						if ( (short)parms[0] == 0 )
+						{
+							sIdx = (short)(sIdx+1);
+							stmt.SetParameter(sIdx, (long)parms[1]);
+						}
 						return;
 			}
 		}
