@@ -92,7 +92,7 @@ namespace Tests
 			foreach ( Match m in Regex.Matches(Page, "<input type=\"(?:hidden|text|password)\"[^>]*?name=\"([^\"]*)\"[^>]*?value=\"([^\"]*)\"") )
 				fields[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value);
 			foreach ( Match m in Regex.Matches(Page, "<input type=\"checkbox\"[^>]*?name=\"([^\"]*)\"[^>]*?value=\"([^\"]*)\"[^>]*? checked") )
-				fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+				fields[m.Groups[1].Value] = (fields.ContainsKey(m.Groups[1].Value) ? fields[m.Groups[1].Value] + "," : "") + WebUtility.HtmlDecode(m.Groups[2].Value);
 			foreach ( Match m in Regex.Matches(Page, "<select id=\"[^\"]*\" name=\"([^\"]*)\"[^>]*>(.*?)</select>") )
 			{
 				Match selected = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\" selected");

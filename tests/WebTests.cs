@@ -156,5 +156,42 @@ namespace Tests
 			Assert.Null(browser.Location);
 			Assert.Equal(10, browser.Rows().Count);
 		}
+	
+		[Fact]
+		public void ViewingShowsTheTaskItsMembersAndLabels( )
+		{
+			SignIn("jperez", "secreto");
+			browser.Get(List);
+			browser.Post("E'VISUALIZAR'.", "GRID_ROW", "0001");
+			string task = Regex.Match(browser.Page, "<div id=\"W0096TRN_ACT_TAREAS\".*", RegexOptions.Singleline).Value;
+			Assert.Contains("value=\"Primera tarea\" class=\"Attribute\" readonly", task);
+			Assert.Contains("value=\"Proyecto Uno\"", task);
+			Assert.Contains("<div class=\"css_act_miembro\" title=\"Juan Perez Gomez\">JP</div><div class=\"css_act_miembro\" title=\"Maria Lopez Diaz\">ML</div>", task);
+			Assert.Contains(">Urgente", task);
+			Assert.DoesNotContain("Viejo", task);
+			Assert.DoesNotContain("CONFIRMAR", task);
+		}
+
+		[Fact]
+		public void EditingSavesTheDescriptionMembersAndLabels( )
+		{
+			SignIn("jperez", "secreto");
+			browser.Get(List);
+			browser.Post("E'EDITAR'.", "GRID_ROW", "0001");
+			Assert.Equal("1001,1002", browser.Fields()["W0096vMIEMBRO"]);
+			Assert.Equal("1", browser.Fields()["W0096vETIQUETA"]);
+			browser.Post("EW0096'CONFIRMAR'.", "W0096vTARE_DESCRIPCION", "Primera tarea revisada", "W0096vMIEMBRO", "1001", "W0096vETIQUETA", "1,3");
+			Assert.Equal("Primera tarea revisada", Db.Scalar("SELECT tare_descripcion FROM tarea WHERE tabl_id = 1 AND tare_id = 1"));
+			Assert.Equal("1001", Db.Scalar("SELECT string_agg(tare_resp_usuario, ',') FROM tarea_responsable WHERE tabl_id = 1 AND tare_id = 1"));
+			Assert.Equal("1 Urgente FF0000 ACTIVO,3 Normal 0000FF ACTIVO", Db.Scalar("SELECT string_agg(tabl_eti_tar_id || ' ' || trim(tabl_eti_tar_nom) || ' ' || trim(tabl_eti_tar_col) || ' ' || trim(tabl_eti_tar_est), ',' ORDER BY tabl_eti_tar_id) FROM tarea_tabla_etiqueta WHERE tabl_id = 1 AND tare_id = 1"));
+			Assert.DoesNotContain("CONFIRMAR", browser.Page);
+			browser.Post("EREFRESH.");
+			Assert.Equal("Primera tarea revisada", browser.Rows()[0][3]);
+			browser.Post("E'VISUALIZAR'.", "GRID_ROW", "0001");
+			string task = Regex.Match(browser.Page, "<div id=\"W0096TRN_ACT_TAREAS\".*", RegexOptions.Singleline).Value;
+			Assert.Contains("title=\"Juan Perez Gomez\"", task);
+			Assert.DoesNotContain("Maria Lopez Diaz", task);
+			Assert.Matches(">Normal *</div>", task);
+		}
 	}
 }
