@@ -135,10 +135,6 @@ namespace GeneXus.Programs {
 			pr_default.execute(0, new Object[] {AV27USUA_SESI, AV26SESI_ID, AV12AudIDU, AV17AudUsu, AV10AudFch, AV11AudHor, AV15AudPgm, AV13AudIP, AV14AudPar, AV8AudDes, AV9AudEmp, AV16AudSisCod});
 			pr_default.close(0);
 			dsDefault.SmartCacheProvider.SetUpdated("AUDITORIA") ;
-			if ( (pr_default.getStatus(0) == 1) )
-			{
-				AV18CodError = 1;
-			}
 			cleanup();
 		}
 
