@@ -92,6 +92,7 @@ namespace Tests
 			Assert.Contains("value=\"02/12/2026\"", browser.Page);
 			browser.Post("EREFRESH.", "vFECHA", "31/02/2026");
 			Assert.Contains("El valor de Fecha no es una fecha válida", WebUtility.HtmlDecode(browser.Page));
+			Assert.Equal(new[] {"2", "14"}, Ids());
 		}
 
 		[Fact]

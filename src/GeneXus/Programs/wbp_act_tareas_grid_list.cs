@@ -105,7 +105,7 @@ namespace GeneXus.Programs
 		{
 			START1X2( ) ;
 			EVT1X2( ) ;
-			if ( String.IsNullOrEmpty( context.wjLoc) && ! wbErr )
+			if ( String.IsNullOrEmpty( context.wjLoc) )
 			{
 				RF1X2( ) ;
 			}
