@@ -39,18 +39,10 @@ namespace Tests
 
 		public static void Execute( string sql, params object[] args )
 		{
-			using ( var connection = new NpgsqlConnection(ConnectionString) )
-			{
-				connection.Open();
-				using ( var command = new NpgsqlCommand(sql, connection) )
-				{
-					for ( int i = 0; i < args.Length; i++ )
-						command.Parameters.AddWithValue("p" + i, args[i]);
-					command.ExecuteNonQuery();
-				}
-			}
+			Scalar(sql, args);
 		}
 
+		/* Runs sql with the arguments as @p0, @p1, ... and gives the first column of its first row. */
 		public static object Scalar( string sql, params object[] args )
 		{
 			using ( var connection = new NpgsqlConnection(ConnectionString) )

@@ -39,7 +39,6 @@ namespace GeneXus.Application
 		string PopOutput( );
 		void FlushBuffer( );
 		void AddJavascriptSource( string file, string query, bool a, bool b );
-		void AddStyleSheetFile( string file );
 		void DoAjaxRefresh( );
 		string GetButtonType( );
 		string GetRequestMethod( );
@@ -120,8 +119,6 @@ namespace GeneXus.Application
 		/* The grid row being drawn, that its clickable labels post. */
 		public string GridRowId { get; set; }
 		public Dictionary<string, string> Hiddens { get; private set; }
-		/* What was written without a request. */
-		public System.Text.StringBuilder Output = new System.Text.StringBuilder();
 
 		Stack<System.Text.StringBuilder> captures = new Stack<System.Text.StringBuilder>();
 
@@ -144,8 +141,6 @@ namespace GeneXus.Application
 				captures.Peek().Append(text);
 			else if ( httpContext != null )
 				httpContext.Response.Write(text);
-			else
-				Output.Append(text);
 		}
 
 		/* A page that sends the browser elsewhere sends nothing of its own. */
@@ -155,12 +150,8 @@ namespace GeneXus.Application
 				httpContext.Response.Flush();
 		}
 
-		/* No GeneXus script or theme files exist here: pages are plain HTML. */
+		/* No GeneXus script files exist here: pages are plain HTML. */
 		public void AddJavascriptSource( string file, string query, bool a, bool b )
-		{
-		}
-
-		public void AddStyleSheetFile( string file )
 		{
 		}
 
@@ -202,7 +193,6 @@ namespace GeneXus.Application
 		public msglist GX_msglist { get; set; }
 		/* The cookies that this context set, and those that a context without a request holds. */
 		public Dictionary<string, GxCookie> Cookies { get { return cookies; } }
-		public HttpContext HttpContext { get { return httpContext; } }
 
 		public void SetDefaultTheme( string theme )
 		{

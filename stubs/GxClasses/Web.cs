@@ -113,14 +113,13 @@ namespace GeneXus.Http
 			context.FlushBuffer();
 		}
 
+		/* No GeneXus theme files exist here: pages are plain HTML. */
 		public void AddStyleSheetFile( string file, string query, bool isTheme )
 		{
-			context.AddStyleSheetFile(file);
 		}
 
 		public void AddThemeStyleSheetFile( string prefix, string file, string query )
 		{
-			context.AddStyleSheetFile(file);
 		}
 
 		public string GetCacheInvalidationToken( )
@@ -212,8 +211,6 @@ namespace GeneXus.Http
 
 		public void ProcessRequest( HttpContext httpContext )
 		{
-			if ( context == null || ((GxContext)context).HttpContext != httpContext )
-				context = new GxContext();
 			webExecute();
 			if ( ! string.IsNullOrEmpty(context.wjLoc) )
 				httpContext.Response.Redirect(context.wjLoc, false);
@@ -359,14 +356,19 @@ namespace GeneXus.Http
 				gx_hidden_field(context, name, value);
 				return;
 			}
-			if ( label.Length > 0 )
-				context.WriteHtmlText("<label for=\"" + name + "\">" + Encode(label) + "</label> ");
-			context.WriteHtmlText("<input type=\"text\" id=\"" + name + "\" name=\"" + name + "\" value=\"" + Encode(value) + "\" class=\"" + Encode(cls) + "\"" + (enabled == 0 ? " readonly" : "") + "/>");
+			Input(context, "text", name, value, label, enabled, cls);
 		}
 
 		public static void gx_password_edit( IGxContext context, string name, string value, string label, string cls )
 		{
-			context.WriteHtmlText("<label for=\"" + name + "\">" + Encode(label) + "</label> <input type=\"password\" id=\"" + name + "\" name=\"" + name + "\" value=\"" + Encode(value) + "\" class=\"" + Encode(cls) + "\"/>");
+			Input(context, "password", name, value, label, 1, cls);
+		}
+
+		static void Input( IGxContext context, string type, string name, string value, string label, int enabled, string cls )
+		{
+			if ( label.Length > 0 )
+				context.WriteHtmlText("<label for=\"" + name + "\">" + Encode(label) + "</label> ");
+			context.WriteHtmlText("<input type=\"" + type + "\" id=\"" + name + "\" name=\"" + name + "\" value=\"" + Encode(value) + "\" class=\"" + Encode(cls) + "\"" + (enabled == 0 ? " readonly" : "") + "/>");
 		}
 
 		public static void gx_combobox_ctrl1( IGxContext context, GXCombobox combo, string name, string value, string label, string cls )
