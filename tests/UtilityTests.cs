@@ -49,6 +49,8 @@ namespace Tests
 			Assert.Equal("jperez", new prc_seg_desencripta_fija(context).executeUdp(encrypted));
 			Assert.Equal("", new prc_seg_desencripta_fija(context).executeUdp(""));
 			Assert.Equal("", new prc_seg_desencripta_fija(context).executeUdp("no es base 64!"));
+			/* The key is the setting KEY_FIJA of tests/App.config, not one written in the code. */
+			Assert.Equal("clave-fija-de-pruebas", new prc_seg_key_fija(context).executeUdp());
 		}
 
 		[Fact]

@@ -65,7 +65,7 @@ namespace GeneXus.Programs{
 
 		void executePrivate( )
 		{
-			AV8Key = "FIXED_KEY_PLACEHOLDER" ;
+			new prseg_leer_webconfig(context ).execute(  "KEY_FIJA", out  AV8Key, out  AV9ERROR) ;
 			cleanup();
 		}
 
@@ -85,10 +85,12 @@ namespace GeneXus.Programs{
 
 		public override void initialize( )
 		{
+			AV9ERROR = "";
 			context.Gx_err = 0;
 		}
 
 		private string AV8Key ;
+		private string AV9ERROR ;
 		private string aP0_Key ;
 	}
 
