@@ -157,9 +157,9 @@ namespace GeneXus.Programs {
 			GXt_char1 = Gx_USUA_CLAVE_DES;
 			new prc_seg_encripta_fija(context ).execute(  AV19USUA_CLAVE, out  GXt_char1) ;
 			Gx_USUA_CLAVE_DES = GXt_char1;
-			Gx_i = context.SetCookie( "ID_CERRAR_SESION", Gx_NoCerrarSesion, "/", GxFecha, "", 0);
-			Gx_i = context.SetCookie( "ID_USER", Gx_USUA_USUARIO, "/", GxFecha, "", 0);
-			Gx_i = context.SetCookie( "ID_CLAVE", Gx_USUA_CLAVE_DES, "/", GxFecha, "", 0);
+			Gx_i = context.SetCookie( "ID_CERRAR_SESION", Gx_NoCerrarSesion, "/", GxFecha, "", context.GetHttpSecure( ));
+			Gx_i = context.SetCookie( "ID_USER", Gx_USUA_USUARIO, "/", GxFecha, "", context.GetHttpSecure( ));
+			Gx_i = context.SetCookie( "ID_CLAVE", Gx_USUA_CLAVE_DES, "/", GxFecha, "", context.GetHttpSecure( ));
 		}
 
 		public override void cleanup( )

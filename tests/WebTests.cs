@@ -152,7 +152,7 @@ namespace Tests
 			browser.Post("E'INGRESAR'.", "vUSUA_USUARIO", "jperez", "vUSUA_CLAVE", "secreto", "vNOCERRARSESION", "1");
 			Assert.Equal("Bienvenido(a), Juan Perez Gomez", browser.Text("TXTMENSAJE"));
 			var cookies = browser.Cookies.GetCookies(new Uri("http://127.0.0.1:" + host.Port + "/"));
-			Assert.All(new[] {"ID_CERRAR_SESION", "ID_USER", "ID_CLAVE"}, name => Assert.True(cookies[name] != null && cookies[name].Expires.Date == DateTime.Today.AddDays(30), name));
+			Assert.All(new[] {"ID_CERRAR_SESION", "ID_USER", "ID_CLAVE"}, name => Assert.True(cookies[name] != null && cookies[name].Expires.Date == DateTime.Today.AddDays(30) && cookies[name].HttpOnly, name));
 			browser.Get(List);
 			Assert.Null(browser.Location);
 			Assert.Equal(10, browser.Rows().Count);

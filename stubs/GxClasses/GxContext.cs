@@ -22,6 +22,7 @@ namespace GeneXus.Application
 		string GetMessage( string id, object[] args );
 		string GetRemoteAddress( );
 		string GetPhysicalPath( );
+		short GetHttpSecure( );
 		short SetCookie( string name, string value, string path, DateTime expires, string domain, int secure );
 		string GetCookie( string name );
 		/* The web part. */
@@ -275,6 +276,13 @@ namespace GeneXus.Application
 			return AppDomain.CurrentDomain.BaseDirectory;
 		}
 
+		/* 1 when the request came over HTTPS. */
+		public short GetHttpSecure( )
+		{
+			return (short)(httpContext != null && httpContext.Request.IsSecureConnection ? 1 : 0);
+		}
+
+		/* Cookies that the programs set are not for the page's scripts: HttpOnly. */
 		public short SetCookie( string name, string value, string path, DateTime expires, string domain, int secure )
 		{
 			cookies[name] = new GxCookie {Name = name, Value = value, Path = path, Expires = expires, Domain = domain, Secure = secure != 0};
@@ -288,6 +296,7 @@ namespace GeneXus.Application
 				if ( ! string.IsNullOrEmpty(domain) )
 					cookie.Domain = domain;
 				cookie.Secure = secure != 0;
+				cookie.HttpOnly = true;
 				httpContext.Response.Cookies.Set(cookie);
 			}
 			return 0;
