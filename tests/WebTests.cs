@@ -126,6 +126,10 @@ namespace Tests
 			browser.Post("E'PAGE PRIMERA'.");
 			Assert.Equal("Página 1 de 2", browser.Text("TEXTPAGINADO"));
 			Assert.Equal("1", Ids()[0]);
+			Assert.Contains("<script>(function(){var e=document.getElementById('vFECHA')", browser.Page);
+			/* The date script's caption is kept from the form only as this server sent it */
+			browser.Post("E'PAGE PRIMERA'.", "TEXT_HTML_Caption", "<em>texto</em>");
+			Assert.DoesNotContain("<em>texto</em>", browser.Page);
 		}
 
 		[Fact]

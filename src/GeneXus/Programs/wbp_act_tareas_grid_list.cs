@@ -123,6 +123,11 @@ namespace GeneXus.Programs
 				lblTextpaginado_Caption = cgiGet( "TEXTPAGINADO_Caption");
 				lblTextblockpaginado_Caption = cgiGet( "TEXTBLOCKPAGINADO_Caption");
 				lblText_html_Caption = cgiGet( "TEXT_HTML_Caption");
+				if ( StringUtil.StrCmp(cgiGet( "gxhash_TEXT_HTML_Caption"), GetSecureSignedToken( "", lblText_html_Caption, context)) != 0 )
+				{
+					/* The caption is written as HTML: only the one this server signed is kept */
+					lblText_html_Caption = "";
+				}
 				OldWc = cgiGet( "W0096");
 				WebComp_Wc_Component = OldWc;
 				if ( StringUtil.Len( WebComp_Wc_Component) != 0 )
@@ -413,6 +418,7 @@ namespace GeneXus.Programs
 			GxWebStd.gx_hidden_field( context, "TEXTPAGINADO_Caption", lblTextpaginado_Caption);
 			GxWebStd.gx_hidden_field( context, "TEXTBLOCKPAGINADO_Caption", lblTextblockpaginado_Caption);
 			GxWebStd.gx_hidden_field( context, "TEXT_HTML_Caption", lblText_html_Caption);
+			GxWebStd.gx_hidden_field( context, "gxhash_TEXT_HTML_Caption", GetSecureSignedToken( "", lblText_html_Caption, context));
 			GxWebStd.gx_hidden_field( context, "W0096", StringUtil.RTrim( WebComp_Wc_Component));
 			send_integrity_footer_hashes( ) ;
 		}
