@@ -18,8 +18,8 @@ namespace GeneXus.Programs {
 		private string AV4AActPgmNom ;
 		private string AV5AActPgmDes ;
 		private string AV6AActDes ;
-		private GeneXus.Data.IGxDataStore dsAFPrivado ;
-		private GeneXus.Data.IGxDataStore dsDefault ;
+		private IGxDataStore dsAFPrivado ;
+		private IGxDataStore dsDefault ;
 		private Object[] args ;
 
 		public pract_guardar_auditoria( )

@@ -59,7 +59,7 @@ namespace GeneXus.Programs
 			objprc_act_cargar_etiqueta_tarea.AV8sdt_act_etiqueta = new GXBaseCollection<Sdtsdt_act_etiqueta>( context, "sdt_act_etiqueta", "Intranetu8") ;
 			objprc_act_cargar_etiqueta_tarea.context.SetSubmitInitialConfig(context);
 			objprc_act_cargar_etiqueta_tarea.initialize();
-			ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(new WaitCallback( executePrivateCatch )), objprc_act_cargar_etiqueta_tarea);
+			ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback( executePrivateCatch )), objprc_act_cargar_etiqueta_tarea);
 			aP1_sdt_act_etiqueta=this.AV8sdt_act_etiqueta;
 		}
 

@@ -109,7 +109,7 @@ namespace GeneXus.Programs {
 			P003I2_AV8OrgJUseCod = new string[] {""} ;
 			P003I2_AV16Json = new string[] {""} ;
 			AV13WebSession = context.GetSession();
-			pr_default = new DataStoreProvider(context, new GeneXus.Programs.prc_act_lista_mis_colaboradores__default(),
+			pr_default = new DataStoreProvider(context, new prc_act_lista_mis_colaboradores__default(),
 				new Object[][] {
 					new Object[] {
 					P003I2_AV8OrgJUseCod, P003I2_AV16Json

@@ -76,7 +76,7 @@ namespace GeneXus.Programs {
 		{
 			AV10TABL_USUARIO = AV11WEBSESSION.Get("SES_CODIGO_USUARIO");
 			GXt_objcol_svchar1 = AV8OrgCUseCod;
-			new GeneXus.Programs.prc_act_lista_mis_colaboradores(context ).execute( AV10TABL_USUARIO, out  GXt_objcol_svchar1) ;
+			new prc_act_lista_mis_colaboradores(context ).execute( AV10TABL_USUARIO, out  GXt_objcol_svchar1) ;
 			AV8OrgCUseCod = GXt_objcol_svchar1;
 			AV8OrgCUseCod.Add(AV10TABL_USUARIO, 0);
 			/* Using cursor P00412 */
@@ -176,7 +176,7 @@ namespace GeneXus.Programs {
 			P00413_n574TABL_USUARIO_NOMBRE = new bool[] {false} ;
 			A573TABL_USUARIO_EMAIL = "";
 			A574TABL_USUARIO_NOMBRE = "";
-			pr_default = new DataStoreProvider(context, new GeneXus.Programs.prc_act_usuario_permitidos_tablero__default(),
+			pr_default = new DataStoreProvider(context, new prc_act_usuario_permitidos_tablero__default(),
 				new Object[][] {
 					new Object[] {
 					P00412_A81TABL_PERM_USUARIO, P00412_A71TABL_ID, P00412_A563TABL_PERM_EMAIL, P00412_n563TABL_PERM_EMAIL, P00412_A567TABL_PERM_NOMCOM

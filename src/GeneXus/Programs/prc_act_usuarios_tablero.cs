@@ -59,7 +59,7 @@ namespace GeneXus.Programs
 			objprc_act_usuarios_tablero.AV8sdt_act_usuario = new GXBaseCollection<Sdtsdt_act_usuario>( context, "sdt_act_usuario", "Intranetu8") ;
 			objprc_act_usuarios_tablero.context.SetSubmitInitialConfig(context);
 			objprc_act_usuarios_tablero.initialize();
-			ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(new WaitCallback( executePrivateCatch )), objprc_act_usuarios_tablero);
+			ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback( executePrivateCatch )), objprc_act_usuarios_tablero);
 			aP1_sdt_act_usuario=this.AV8sdt_act_usuario;
 		}
 

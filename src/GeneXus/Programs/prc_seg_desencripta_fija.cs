@@ -70,9 +70,9 @@ namespace GeneXus.Programs {
 		void executePrivate( )
 		{
 			GXt_char1 = AV10Key;
-			new GeneXus.Programs.prc_seg_key_fija(context ).execute( out  GXt_char1) ;
+			new prc_seg_key_fija(context ).execute( out  GXt_char1) ;
 			AV10Key = GXt_char1;
-			AV9CAD2 = this.Decrypt64( AV8CAD1,  AV10Key);
+			AV9CAD2 = Decrypt64( AV8CAD1,  AV10Key);
 			cleanup();
 		}
 

@@ -92,7 +92,7 @@ namespace GeneXus.Programs {
 			AV12MsgError = "";
 			AV25WrkSt = GXUtil.WrkSt( context);
 			GXt_char1 = AV14respuesta;
-			new GeneXus.Programs.prc_get_login_usuario(context ).execute( AV23USUA_USUARIO, AV18USUA_CLAVE, AV25WrkSt, out  GXt_char1) ;
+			new prc_get_login_usuario(context ).execute( AV23USUA_USUARIO, AV18USUA_CLAVE, AV25WrkSt, out  GXt_char1) ;
 			AV14respuesta = GXt_char1;
 			AV8sdt_respuesta_logueo.FromJSonString(AV14respuesta, null);
 			AV9CodError = AV8sdt_respuesta_logueo.gxTpr_Coderror;

@@ -141,8 +141,8 @@ namespace GeneXus.Programs {
 		private string AV21AudEmp ;
 		private IDataStoreProvider pr_default ;
 		private IGxSession AV13WEBSESSION ;
-		private GeneXus.Data.IGxDataStore dsAFPrivado ;
-		private GeneXus.Data.IGxDataStore dsDefault ;
+		private IGxDataStore dsAFPrivado ;
+		private IGxDataStore dsDefault ;
 	}
 
 	public class prc_seg_guardar_auditoria__default : DataStoreHelperBase, IDataStoreHelper

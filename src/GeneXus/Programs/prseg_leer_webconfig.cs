@@ -62,7 +62,7 @@ namespace GeneXus.Programs
 			objprseg_leer_webconfig.AV8ERROR = "" ;
 			objprseg_leer_webconfig.context.SetSubmitInitialConfig(context);
 			objprseg_leer_webconfig.initialize();
-			ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(new WaitCallback( executePrivateCatch )), objprseg_leer_webconfig);
+			ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback( executePrivateCatch )), objprseg_leer_webconfig);
 			aP1_VALOR=this.AV10VALOR;
 			aP2_ERROR=this.AV8ERROR;
 		}
