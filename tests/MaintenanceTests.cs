@@ -35,18 +35,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void FilesOfAnotherDayOfTheMonthAreDeleted( )
+		public void FilesOfAnotherDayAreDeleted( )
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			Directory.CreateDirectory(dir);
-			string[] files = {Path.Combine(dir, "a.txt"), Path.Combine(dir, "b.txt"), Path.Combine(dir, "c.txt")};
+			string[] files = {Path.Combine(dir, "a.txt"), Path.Combine(dir, "b.txt"), Path.Combine(dir, "c.txt"), Path.Combine(dir, "d.txt")};
 			foreach ( string file in files )
 				File.WriteAllText(file, "x");
-			Db.Execute("INSERT INTO acmarc10 VALUES ('A', @p0, @p1), ('B', @p2, @p3), ('C', @p4, @p5)",
-				files[0], DateTime.Today.AddDays(-2), files[1], DateTime.Today.AddMonths(-1).AddHours(15), files[2], DateTime.Today.AddDays(1));
+			Db.Execute("INSERT INTO acmarc10 VALUES ('A', @p0, @p1), ('B', @p2, @p3), ('C', @p4, @p5), ('D', @p6, @p7)",
+				files[0], DateTime.Today.AddDays(-2), files[1], DateTime.Today.AddHours(15), files[2], DateTime.Today.AddDays(1), files[3], new DateTime(2000, 1, DateTime.Today.Day, 10, 0, 0));
 			new prc_seg_borrar_file(context).execute();
 			Assert.Equal("B", Db.Scalar("SELECT string_agg(arcid, ',') FROM acmarc10"));
-			Assert.False(File.Exists(files[0]) || File.Exists(files[2]));
+			Assert.False(File.Exists(files[0]) || File.Exists(files[2]) || File.Exists(files[3]));
 			Assert.True(File.Exists(files[1]));
 			Directory.Delete(dir, true);
 		}

@@ -131,6 +131,12 @@ namespace GeneXus.Utils
 			return DateTime.MinValue.Add(d.TimeOfDay);
 		}
 
+		/* The date alone. */
+		public static DateTime ResetTime( DateTime d )
+		{
+			return d.Date;
+		}
+
 		public static string CMonth( DateTime d, string language )
 		{
 			if ( d == DateTime.MinValue )

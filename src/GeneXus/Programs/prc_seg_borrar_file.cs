@@ -72,7 +72,7 @@ namespace GeneXus.Programs
 				A195ArcFch = P003P2_A195ArcFch[0];
 				A8ArcID = P003P2_A8ArcID[0];
 				A196ArcNom = P003P2_A196ArcNom[0];
-				if ( DateTimeUtil.Day( A195ArcFch) != AV10Dia )
+				if ( DateTimeUtil.ResetTime( A195ArcFch) != Gx_date )
 				{
 					AV8FILE.Source = A196ArcNom;
 					if ( AV8FILE.Exists() )
